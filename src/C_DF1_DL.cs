@@ -16,6 +16,12 @@ namespace Browser
     {
         public enum users_command { PAGE_DOWN,PAGE_UP,PAGE_UP_EDIT_ENTER,ENTER,ESC,EDIT,REFRESH,HOME,HOME_ENTER,HOME_EDIT,END,END_ENTER,END_EDIT,UP,DOWN,NONE,NUMBER,ESC_EDIT,ENTER_EDIT};
 
+        // Stavy odesilace (sender.State)
+        public static class STATE
+        {
+            public const byte READY = 0;
+        }
+
         private Main_form main_form;
 
         /// <summary>
@@ -149,6 +155,8 @@ namespace Browser
 
             this.Current_users_command = users_command.NONE;
             this.count_repeat_last_users_command = 0;
+            // Zpravy jednotky se potvrzuji od startu
+            this.ack_enabled = true;
             this.Init_ACK_Timer();
 
 
@@ -299,8 +307,8 @@ namespace Browser
             switch (type)
             {
   
-	            // NAK and ACK are sent only when ack_enabled is true. That field is never set in
-	            // this class, so it stays false unless set elsewhere; ENQ is always sent.
+	            // NAK and ACK are sent only when ack_enabled is true (set in the constructor); ENQ
+	            // is always sent.
 	            case 1:     // NAK
                     if (!this.ack_enabled)
 		                    return;
@@ -524,9 +532,8 @@ namespace Browser
             {
 
 
-                // This branch checks cmd[1], which is ARR[2] and not the key byte ARR[1] checked
-                // above, so the logged key name can differ from the command that was refused.
-                switch (cmd[1])
+                // The refused key is cmd[0], the same byte as ARR[1] checked above.
+                switch (cmd[0])
                 {
                     case 13:
                         {

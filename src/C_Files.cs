@@ -516,11 +516,12 @@ namespace Browser
 
                                     //Zkontroluj, zda nelze provést aktualizaci
                                     if (major > version_major ||
-                                        minor > version_minor)
+                                        (major == version_major && minor > version_minor))
                                     {
-                                        // The prompt appears only when one of the parsed numbers
-                                        // exceeds the running version. Answering Yes opens the
-                                        // support page in the default browser.
+                                        // The prompt appears only when the parsed version is
+                                        // newer: a higher major number, or the same major with a
+                                        // higher minor. Answering Yes opens the support page in
+                                        // the default browser.
                                         if (MessageBox.Show(main_form.C_Language_Mainform.text_report_10,
                                                             main_form.C_Language_Mainform.text_title_6,
                                                             MessageBoxButtons.YesNo,
@@ -944,9 +945,9 @@ namespace Browser
 
             // Releases must equal the number of ReleaseN elements, because
             // Convert_Changelog_To_TXT loops 1..Releases and stops at the first missing node. Here
-            // it is 2, while only Release1 is written.
+            // it is 1, as only Release1 is written.
             textWriter.WriteStartElement("Releases");
-            textWriter.WriteValue(2);
+            textWriter.WriteValue(1);
             textWriter.WriteEndElement();
 
             textWriter.WriteStartElement("LastChange");
@@ -1040,9 +1041,8 @@ namespace Browser
                     writer.WriteLine("PRŮZKUMNÍK VZ");
                     writer.WriteLine("");
 
-                    // Releases are read in order from Release1 to ReleaseN. With Releases = 2 and
-                    // only Release1 present, the second pass throws on a null node and the output
-                    // ends after release 1.
+                    // Releases are read in order from Release1 to ReleaseN. A missing release
+                    // throws on a null node and the output ends with the releases before it.
                     for (app_number = 1;
                          app_number <= releas_change;
                          app_number++)

@@ -12,7 +12,9 @@ namespace Browser
         // Aktivace / Deaktivace ovládacích prvků v sekci přihlášení
         private void Dis_En_Able_Login_Information (Boolean state_information) 
         {
-          
+          button_select_lic.Enabled = state_information;
+          textBox_login_in.Enabled = state_information;
+          button_login.Enabled = state_information;
         }
 
         public Login_form(Main_form main_form)
