@@ -249,8 +249,10 @@ namespace Browser
                                 this.sender.Nak_count++;
                                 this.ct_nak_in++;
 
+                                // The NAKed frame still holds the sender, so it is resent without
+                                // waiting for an ACK of its own.
                                 if (this.sender.State > 0) //Pokud byl poslán nějaký příkaz v minulosti
-                                    this.Send_Current(true);
+                                    this.Send_Current(false);
 
                             }
                             else
@@ -612,8 +614,8 @@ namespace Browser
 
         /// <summary>
         /// Same framing and checks as Send_Command, but it takes over the sender slot at once with
-        /// no wait. It is used for timeout retries while the frame being resent still holds the
-        /// slot.
+        /// no wait. It is used for NAK and timeout retries while the frame being resent still holds
+        /// the slot, so the NAK count of that frame is kept.
         /// </summary>
         public Boolean Resend_Command_Without_Waiting_To_ACK(byte[] cmd, uint size, byte channel)
         {
@@ -629,7 +631,6 @@ namespace Browser
             Array.Copy(cmd, 0, ARR, 1, size);
 
 
-            this.sender.Nak_count = 0;
             this.sender.Size = size;
             this.sender.data = cmd;
             this.sender.Channel = channel;

@@ -210,6 +210,37 @@ namespace Browser.Tests
                 Thread.Sleep(20);
         }
 
+        private readonly List<byte> received = new List<byte>();
+
+        /// <summary>Collects what the program sends to the unit's end.</summary>
+        public void Listen()
+        {
+            FileStream unit = new FileStream(this.Unit_end, FileMode.Open, FileAccess.Read, FileShare.ReadWrite, 1);
+            Thread reader = new Thread(() =>
+            {
+                byte[] buffer = new byte[4096];
+                int count;
+                try
+                {
+                    while ((count = unit.Read(buffer, 0, buffer.Length)) > 0)
+                        lock (this.received)
+                            for (int i = 0; i < count; i++)
+                                this.received.Add(buffer[i]);
+                }
+                catch (IOException)
+                {
+                }
+            });
+            reader.IsBackground = true;
+            reader.Start();
+        }
+
+        public byte[] Received()
+        {
+            lock (this.received)
+                return this.received.ToArray();
+        }
+
         public void Dispose()
         {
             if (!this.socat.HasExited)
