@@ -360,12 +360,15 @@ namespace Browser
         {
             byte[] Command = new byte[10];
 
-            this.Request_to_synchronization = true;
-            this.Write_To_Status_Line(3, main_form.C_Language_Mainform.text_status_5);
             this.Clear_Users_Information(true);
             this.Clear_Browser();
             Command[0] = (byte)'r';
-            main_form.C_DF1_DL_Mainform.Send_Command(Command, 1u, 0);
+            //Synchronizace zacina odpovedi na 'r', drive prijate obrazovky se nepocitaji
+            if (main_form.C_DF1_DL_Mainform.Send_Command(Command, 1u, 0))
+            {
+                this.Request_to_synchronization = true;
+                this.Write_To_Status_Line(3, main_form.C_Language_Mainform.text_status_5);
+            }
         }
 
         private void Synchronization_Step()
