@@ -189,6 +189,7 @@ namespace Browser.Tests
                 form.Dispose();
             });
             Clear_Messages();
+            Directory.Delete(Environment.GetEnvironmentVariable("XDG_CONFIG_HOME"), true);
         }
     }
 
@@ -246,6 +247,8 @@ namespace Browser.Tests
             if (!this.socat.HasExited)
                 this.socat.Kill();
             this.socat.WaitForExit();
+            File.Delete(Port);
+            File.Delete(this.Unit_end);
         }
     }
 }
