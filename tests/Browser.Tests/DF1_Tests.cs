@@ -182,6 +182,14 @@ namespace Browser.Tests
         }
 
         [Fact]
+        public void Without_an_ACK_the_time_out_frees_the_sender()
+        {
+            this.Send_Up();
+            Wait(() => this.form.C_DF1_DL_Mainform.sender.State == C_DF1_DL.STATE.READY, "the ACK time-out", 2000);
+            Assert.Equal(1u, Run(() => this.form.C_DF1_DL_Mainform.Ct_recovery));
+        }
+
+        [Fact]
         public void DLE_ENQ_is_answered_with_the_last_control_symbol()
         {
             this.Receive(this.Message(4, "DIAG\r\n"));
