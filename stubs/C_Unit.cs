@@ -294,7 +294,7 @@ namespace Stubs
             {
                 packet[0] = 0x01;
                 packet[1] = (byte)length;
-                packet[2] = (byte)(((length >> 8) & 7) | (channel << 3) | (this.sq[channel] << 6));
+                packet[2] = (byte)((uint)((length >> 8) & 7) | (channel << 3) | (this.sq[channel] << 6));
                 packet[3] = (byte)~this.mx.EvalCRC_08b(packet, 0, 3);
                 Array.Copy(payload, 0, packet, 4, payload.Length);
                 foreach (byte b in payload)
