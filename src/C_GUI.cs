@@ -398,6 +398,8 @@ namespace Browser
                 return;
             }
             this.End_Auto_Mode();
+            //Port muze byt zavreny, Update_info pak kurzor neskryje
+            this.Visibility_Circle_Cursor(false);
             this.Request_to_synchronization = false;
             main_form.C_DF1_DL_Mainform.Sender_End();
             this.Current_page = 0;

@@ -185,6 +185,20 @@ namespace Browser.Tests
         }
 
         [Fact]
+        public void A_unit_falling_silent_during_a_sequence_ends_the_sequence()
+        {
+            this.Connect(USER);
+            this.unit.Stop();
+
+            this.Users_Enter(3);
+            Assert.True(Run(() => this.Gui.Automatically_command_run && this.form.pictureBox_cursor.Visible));
+
+            Wait_Message("Spojení s jednotkou bylo ztraceno.");
+            Wait(() => !this.Gui.Automatically_command_run && !this.form.StatusBar.Visible && !this.form.pictureBox_cursor.Visible && this.Gui.Current_page == 0, "the sequence ended");
+            Assert.Equal(C_DF1_DL.STATE.READY, Run(() => this.form.C_DF1_DL_Mainform.sender.State));
+        }
+
+        [Fact]
         public void The_channel_boxes_fill()
         {
             this.Connect(ADMIN);
