@@ -226,14 +226,15 @@ namespace Browser
 
             this.Refresh_Text();
             this.Show_Users_Screen();
-            if (!this.Request_to_synchronization)
-                this.Enable_Screen_Buttons(true);
 
+            //Behem synchronizace zustavaji tlacitka vypnuta
             if (this.Request_to_synchronization)
             {
                 this.Synchronization_Step();
+                return;
             }
-            else if (this.Automatically_command_run)
+            this.Enable_Screen_Buttons(true);
+            if (this.Automatically_command_run)
             {
                 if (main_form.StatusBar.Value < main_form.StatusBar.Maximum)
                     main_form.StatusBar.Value++;
