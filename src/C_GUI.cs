@@ -100,10 +100,10 @@ namespace Browser
 
             //Prvky pouze pro admina
             this.Visibility_Panel_Text_Info(false);
-            main_form.TextBox_CH2.Visible = false;
-            main_form.TextBox_CH3.Visible = false;
-            main_form.TextBox_CH4.Visible = false;
-            main_form.TextBox_CH7.Visible = false;
+            main_form.TextBox_CH2.Enabled = false;
+            main_form.TextBox_CH3.Enabled = false;
+            main_form.TextBox_CH4.Enabled = false;
+            main_form.TextBox_CH7.Enabled = false;
             main_form.label_CH2.Visible = false;
             main_form.label_CH3.Visible = false;
             main_form.label_CH4.Visible = false;

@@ -212,6 +212,13 @@ namespace Browser.Tests
             Wait(() => this.form.TextBox_CH3.Text.Contains("FAIL: klávesa 0x0D odmítnuta"), "FAIL on channel 3");
             Wait(() => this.form.TextBox_CH4.Text.Contains("DIAG"), "DIAG on channel 4");
             Wait(() => this.form.TextBox_CH7.Text.Contains("USB/I2C: chybné CRC"), "the CRC error on channel 7");
+
+            // the administrator sees the boxes on the "informace" tab
+            Run(() =>
+            {
+                this.form.tabControl_browser.SelectedTab = (TabPage)this.form.TextBox_CH2.Parent;
+                Assert.All(new[] { this.form.TextBox_CH2, this.form.TextBox_CH3, this.form.TextBox_CH4, this.form.TextBox_CH7 }, box => Assert.True(box.Visible && box.Enabled, box.Name));
+            });
         }
     }
 }
