@@ -25,8 +25,8 @@ namespace Browser
         private Main_form main_form;
 
         /// <summary>
-        /// A System.Timers.Timer, so DF1_Wait_To_ACK runs on a thread-pool thread, not the UI
-        /// thread, at the same time as the receive poll.
+        /// A System.Timers.Timer whose DF1_Wait_To_ACK is handed to the form's UI thread, so it
+        /// never runs at the same time as the receive poll or a send.
         /// </summary>
         public System.Timers.Timer ACK_Timer;
         //Potřeba k tomu, abych mohl měřit v DF1_DL dobu odezvy
@@ -395,10 +395,6 @@ namespace Browser
                 // the caller's command buffer is zeroed after ACK or recovery.
                 this.sender.data = cmd;
                 this.sender.Channel = channel;
-                // State is set to 1 before the command is checked and framed. A rejected command
-                // or a closed port leaves the sender busy until ACK_Timer ends it; since the timer
-                // only starts on a real send, it may never end.
-                this.sender.State = 1;
 
 
                 switch (ARR[1])
@@ -493,6 +489,11 @@ namespace Browser
                         {
                             if (this.main_form.serial_port.IsOpen == true)
                             {
+                                // The sender is busy only from a real send, which starts the ACK
+                                // timer that ends it; a rejected command or a closed port leaves
+                                // it free.
+                                this.sender.State = 1;
+
                                 // The ACK stopwatch and timer start even when the write fails, so
                                 // a failed send still ends in a timeout.
                                 if (!this.main_form.C_SerialPort_Mainform.Send_Packet_From_COM_Port(this.aux_buf, 0, (int)res))
@@ -828,12 +829,14 @@ namespace Browser
             this.ACK_Timer.Elapsed += new System.Timers.ElapsedEventHandler(this.DF1_Wait_To_ACK);
             // One-shot, so a retry only happens when a send calls Start again.
             this.ACK_Timer.AutoReset = false;
+            // Elapsed is handed to the form's thread, where reception and sending run too.
+            this.ACK_Timer.SynchronizingObject = this.main_form;
 
             
         }
 
         /// <summary>
-        /// Runs on a timer thread. During synchronization the frame is resent once, and a second
+        /// Runs on the UI thread. During synchronization the frame is resent once, and a second
         /// timeout ends it through Recovery. Outside synchronization the first timeout ends it.
         /// </summary>
         private void DF1_Wait_To_ACK(object source, System.Timers.ElapsedEventArgs e)

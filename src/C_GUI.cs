@@ -134,7 +134,7 @@ namespace Browser
             }
         }
 
-        //Prida radek do report logu; lze volat i z vlakna ACK timeru
+        //Prida radek do report logu; lze volat i z vlakna stahovani aktualizace (chyba do seznamu chyb)
         public void Write_Report_To_TextBox(string text)
         {
             if (main_form.Text_Box_Info.InvokeRequired)
@@ -390,14 +390,9 @@ namespace Browser
             this.Write_To_Status_Line(3, main_form.C_Language_Mainform.text_status_4);
         }
 
-        //Po chybe komunikace; lze volat i z vlakna ACK timeru
+        //Po chybe komunikace
         public void Action_After_Communication_Error()
         {
-            if (main_form.InvokeRequired)
-            {
-                main_form.BeginInvoke(new Action(this.Action_After_Communication_Error));
-                return;
-            }
             this.End_Auto_Mode();
             //Port muze byt zavreny, Update_info pak kurzor neskryje
             this.Visibility_Circle_Cursor(false);

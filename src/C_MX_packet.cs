@@ -132,7 +132,9 @@ namespace Browser
                                 // Bits 14-15 give the sequence number, 0..3, which matches the
                                 // wrap at 4 below.
                                 data.Sq = (uint)((temp & 49152) >> 14);
-                                data.State = 2;
+                                // A length of 0 leaves no room for the XOR byte, so the parser
+                                // goes back to hunting for 0x01 instead of reading a payload.
+                                data.State = (byte)((data.Count > 0) ? 2 : 0);
                                 datagram_size = 0;
 
                                 if (data.Ch != 1)//nezobrazovat celkove vysledke
@@ -184,8 +186,6 @@ namespace Browser
                         break;
                     case 2:
                         datagram[datagram_size++] = packet[j];
-                        // If the length field is 0, datagram_size passes 0 on the first byte and
-                        // is never equal again, so bytes are stored until the buffer overflows.
                         if (datagram_size == data.Count)
                         {
                             crctemp = 0;

@@ -98,11 +98,12 @@ namespace Browser.Tests
             this.line.Dispose();
         }
 
-        private byte[] Message(uint channel, string text)
+        // MX packets before the text's packet go into the same DF1 message
+        private byte[] Message(uint channel, string text, params byte[] before)
         {
             byte[] payload = Encoding.GetEncoding(1250).GetBytes(text);
-            List<byte> packet = new List<byte> { 0x01, (byte)(payload.Length + 1), (byte)(channel << 3) };
-            packet.Add((byte)~this.form.C_MX_packet_Mainform.EvalCRC_08b(packet.ToArray(), 0, 3));
+            List<byte> packet = new List<byte>(before) { 0x01, (byte)(payload.Length + 1), (byte)(channel << 3) };
+            packet.Add((byte)~this.form.C_MX_packet_Mainform.EvalCRC_08b(packet.Skip(before.Length).ToArray(), 0, 3));
             packet.AddRange(payload);
             packet.Add(payload.Aggregate((byte)0, (x, b) => (byte)(x ^ b)));
             byte[] output = new byte[1078];
@@ -157,6 +158,16 @@ namespace Browser.Tests
         }
 
         [Fact]
+        public void A_packet_header_with_length_0_is_dropped_and_the_next_packet_is_read()
+        {
+            byte[] empty = { 0x01, 0x00, 3 << 3, 0 };
+            empty[3] = (byte)~this.form.C_MX_packet_Mainform.EvalCRC_08b(empty, 0, 3);
+            this.Receive(this.Message(2, "LOG: po prázdném paketu\r\n", empty));
+
+            Assert.Contains("LOG: po prázdném paketu", Run(() => this.form.TextBox_CH2.Text));
+        }
+
+        [Fact]
         public void DLE_ACK_frees_the_waiting_sender()
         {
             this.Send_Up();
@@ -182,9 +193,23 @@ namespace Browser.Tests
         }
 
         [Fact]
+        public void A_command_that_is_not_sent_leaves_the_sender_free()
+        {
+            // an unknown key, then a key while the port is closed
+            Assert.False(Run(() => this.form.C_DF1_DL_Mainform.Send_Command(new byte[] { (byte)'x' }, 1u, 0)));
+            Run(() => this.form.C_SerialPort_Mainform.Close_COM_Port());
+            Assert.False(Run(() => this.form.C_DF1_DL_Mainform.Send_Command(new byte[] { 0xC8 }, 1u, 0)));
+            Assert.True(Run(() => this.form.C_SerialPort_Mainform.Open_COM_Port(C_Line.Port, 921600, 40 * 1024, 40 * 1024)));
+
+            this.Send_Up();
+        }
+
+        [Fact]
         public void Without_an_ACK_the_time_out_frees_the_sender()
         {
             this.Send_Up();
+            // the time-out runs on the UI thread, after the work in hand there
+            Assert.Equal(1, Run(() => { System.Threading.Thread.Sleep(800); return (int)this.form.C_DF1_DL_Mainform.sender.State; }));
             Wait(() => this.form.C_DF1_DL_Mainform.sender.State == C_DF1_DL.STATE.READY, "the ACK time-out", 2000);
             Assert.Equal(1u, Run(() => this.form.C_DF1_DL_Mainform.Ct_recovery));
         }
