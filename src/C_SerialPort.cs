@@ -226,12 +226,14 @@ namespace Browser
             }
 
             // If fewer ports appear now than in the baseline, the system list is still changing,
-            // so the baseline is re-read after a short wait. finding_COM_ports is not refreshed,
-            // so the comparison below still uses the earlier, shorter list.
+            // so the current list is read again after a short wait; the baseline stays, so a port
+            // that appeared meanwhile still counts as new.
             if (i2 < Count_ports)       // Obšetření případu, kdy mi přijde notifikace o připojení dřív, než je port vůbec volný pro přístup
             {
                 System.Threading.Thread.Sleep(100);     // Počkání na zpřístupnění COM portů
-                this.Read_All_COM_Ports();              // Znovu projde sériové porty
+                i2 = 0;
+                foreach (string s in System.IO.Ports.SerialPort.GetPortNames())     // Znovu projde sériové porty
+                    this.finding_COM_ports[i2++] = s;
             }
 
             // Porovnaní vyhledaných COM portů se známými porty - pokud je nalezen nový COM port, připojí se k němu a skončí
@@ -302,17 +304,15 @@ namespace Browser
                         Array.Clear(this.received_bytes_COM, 0, this.received_bytes_COM.Length);
 
 
-                        // Zvýšení celkového počtu přečtených bytů z COM portu
-                        this.total_received_bytes = this.total_received_bytes + this.count_receive_bytes;
-
                         // Čtení bytů do globálního pole
                         if (read_all_buffer)
                         {
                             // Reading is capped at the 40960-byte buffer, and the rest stays in
-                            // the driver for the next poll. count_receive_bytes still holds the
-                            // larger number, and callers pass it on as the data size.
+                            // the driver for the next poll; count_receive_bytes becomes the number
+                            // read, which callers pass on as the data size.
                             if (this.count_receive_bytes > this.received_bytes_COM.Length)
                             {
+                                this.count_receive_bytes = this.received_bytes_COM.Length;
                                 // Čtení je omezeno velikostí pole received_bytes_COM
                                 for (i = 0; i < this.received_bytes_COM.Length; i++)
                                 {
@@ -334,6 +334,7 @@ namespace Browser
                         else
                         {
                             // Čtení bytů v daném paketu
+                            this.count_receive_bytes = count1;
                             for (i = 0; i < count1; i++)
                             {
                                 // Čtení rámce z COM portu
@@ -341,6 +342,8 @@ namespace Browser
                             }
                         }
 
+                        // Zvýšení celkového počtu přečtených bytů z COM portu
+                        this.total_received_bytes = this.total_received_bytes + this.count_receive_bytes;
 
                         return true;
                     }
@@ -451,13 +454,14 @@ namespace Browser
                     //Pokud se dlouho nic nepřijme, komunikace se ukončí
                     if(this.main_form.C_DF1_DL_Mainform.DF1_Inactive_time > 7)
                     {                            
-                        // The port is closed here, so the next poll takes the closed branch.
-                        // serial_port_open_last_state is still true, so the "port closed" message
-                        // also follows.
+                        // The port is closed here, so the next poll takes the closed branch;
+                        // serial_port_open_last_state is cleared with it, so the lost link is
+                        // reported once, without a "port closed" message after it.
                         this.main_form.C_GUI_Mainform.Action_After_Communication_Error();
                         //Je potřeba zavřít port
                         if (this.main_form.serial_port.IsOpen)
                             this.Close_COM_Port();
+                        this.serial_port_open_last_state = false;
                         
 
                         MessageBox.Show(this.main_form.C_Language_Mainform.text_error_report_38, this.main_form.C_Language_Mainform.text_title_3, MessageBoxButtons.OK, MessageBoxIcon.Warning);

@@ -1,13 +1,14 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Xml;
 using Xunit;
 using static Browser.Tests.C_Test_Ui;
 
 namespace Browser.Tests
 {
-    // Jobs 4 (COM settings), 5 (open/close COM), 11 (bug list), 13 (exit)
+    // Jobs 4 (COM settings), 5 (open/close COM), 11 (bug list), 13 (exit), 14 (automatic connect)
     public class Port_Tests : IDisposable
     {
         private readonly C_Line line = new C_Line();
@@ -63,6 +64,37 @@ namespace Browser.Tests
             Assert.True(Run(() => form.IsDisposed || !form.Visible));
             Assert.False(port.IsOpen);
             Stop_Program(form);
+        }
+
+        [Fact]
+        public void Automatic_connect_opens_a_port_that_appears_while_the_port_list_settles()
+        {
+            Main_form form = Start_Behind_Login(0);
+            string away = "/dev/pvz_port_away";
+            try
+            {
+                // the known ports lack the line's port; one of them then goes away
+                File.Move(C_Line.Port, away);
+                File.WriteAllText("/dev/ttyUSB8", "");
+                File.WriteAllText("/dev/ttyUSB9", "");
+                Run(() => form.C_SerialPort_Mainform.Read_All_COM_Ports());
+                File.Delete("/dev/ttyUSB8");
+                // the line's port comes during the 100 ms wait for the list to settle
+                Thread back = new Thread(() => { Thread.Sleep(50); File.Move(away, C_Line.Port); });
+                back.Start();
+                Run(() => form.C_SerialPort_Mainform.Automatic_Connect_To_COM_Port(921600, 40 * 1024, 40 * 1024));
+                back.Join();
+
+                Assert.True(Run(() => form.serial_port.IsOpen && form.serial_port.PortName == C_Line.Port));
+            }
+            finally
+            {
+                File.Delete("/dev/ttyUSB8");
+                File.Delete("/dev/ttyUSB9");
+                if (File.Exists(away))
+                    File.Move(away, C_Line.Port);
+                Stop_Program(form);
+            }
         }
 
         [Fact]

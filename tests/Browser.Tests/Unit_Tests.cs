@@ -182,6 +182,9 @@ namespace Browser.Tests
 
             Wait_Message("Spojení s jednotkou bylo ztraceno.");
             Wait(() => !this.form.serial_port.IsOpen && this.form.Status_2.Text == "Stav: odpojeno" && !this.form.button_up.Enabled, "the link dropped");
+            // the later polls find the port closed, but the loss is reported once
+            System.Threading.Thread.Sleep(600);
+            Assert.DoesNotContain("Sériový port byl uzavřen.", Messages());
         }
 
         [Fact]
