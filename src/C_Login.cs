@@ -782,6 +782,10 @@ namespace Browser
                 main_form.TextBox_CH3.Enabled = true;
                 main_form.TextBox_CH4.Enabled = true;
                 main_form.TextBox_CH7.Enabled = true;
+                main_form.TextBox_CH2.Visible = true;
+                main_form.TextBox_CH3.Visible = true;
+                main_form.TextBox_CH4.Visible = true;
+                main_form.TextBox_CH7.Visible = true;
 
                 main_form.label_without_authorization_browser.Visible = false;
                 main_form.label_admin_gui.Visible = true;
@@ -812,6 +816,10 @@ namespace Browser
                 main_form.menu_3_1.Enabled = true;
 
                 //V nabidce soubor se bez aministratorskych prav nezobrazi
+                main_form.menu_3_2.Enabled = false;
+                main_form.menu_3_2.Visible = false;
+                main_form.menu_3_3.Enabled = false;
+                main_form.menu_3_3.Visible = false;
                 main_form.menu_3_4.Enabled = true;
                 main_form.menu_3_5.Enabled = true;
                 main_form.menu_4_1.Enabled = true;

@@ -106,6 +106,27 @@ namespace Browser.Tests
         }
 
         [Fact]
+        public void A_user_logging_in_after_the_administrator_loses_the_administrators_menu_items()
+        {
+            Main_form form = Start_Behind_Login(43211234);
+            try
+            {
+                Assert.True(Run(() => form.menu_3_2.Available && form.menu_3_3.Available));
+                Run(() =>
+                {
+                    form.C_Login_Mainform.Change_UID(0);
+                    form.C_Login_Mainform.After_Correct_Login();
+                });
+
+                Assert.False(Run(() => form.menu_3_2.Available || form.menu_3_2.Enabled || form.menu_3_3.Available || form.menu_3_3.Enabled));
+            }
+            finally
+            {
+                Stop_Program(form);
+            }
+        }
+
+        [Fact]
         public void The_password_change_checks_the_old_password_the_length_and_the_match_then_saves_the_licence()
         {
             Main_form form = Start_Behind_Login(0);
