@@ -144,9 +144,9 @@ namespace Browser
         {
             this.main_form = main_form;
 
-            // 1078 bytes is the largest framed message; the same value is passed to
-            // DF1_Create_Message as the output limit.
-            this.aux_buf = new Byte[1078];
+            // The largest framed message; the same value is passed to DF1_Create_Message as the
+            // output limit.
+            this.aux_buf = new Byte[C_Constants.DF1_MAX_BYTESTUFF_PACKET_SIZE];
             this.fifo = new S_Byte_Fifo_Ctrl();
             this.sender = new S_DF1_Sender();
             
@@ -232,7 +232,7 @@ namespace Browser
                             // The ENQ reply repeats the last control symbol sent (receiver.Last).
                             // Enq_count is never raised in this class, so the limit depends on
                             // code elsewhere.
-                            if (this.sender.Enq_count < 3)
+                            if (this.sender.Enq_count < C_Constants.DF1_MAX_ENQ_COUNT)
                             {
                                 this.Send_Control_Symbol(this.receiver.Last);
                                 this.main_form.C_GUI_Mainform.Write_Report_To_TextBox("Unit -> PC - DF1_TYPE_REQ");
@@ -244,7 +244,7 @@ namespace Browser
 
                             // Up to 3 NAKs resend the pending frame. The fourth NAK abandons the
                             // frame through Recovery and does not send it again.
-                            if (this.sender.Nak_count < 3)
+                            if (this.sender.Nak_count < C_Constants.DF1_MAX_NAK_COUNT)
                             {
                                 this.sender.Nak_count++;
                                 this.ct_nak_in++;
@@ -271,8 +271,8 @@ namespace Browser
                             this.ct_cmd_in++;
                             // receiver.Last is set before sending, so a later ENQ from the unit
                             // gets this ACK again.
-                            this.receiver.Last = 2;     // ACK
-                            this.Send_Control_Symbol(2);
+                            this.receiver.Last = C_Constants.DF1_CTRL_ACK;
+                            this.Send_Control_Symbol(C_Constants.DF1_CTRL_ACK);
                             
                             
                             // The frame is acknowledged before it is parsed, so the unit is told
@@ -305,29 +305,29 @@ namespace Browser
         {
             byte[] data = new byte[2];
 
-            data[0] = 0x10;
+            data[0] = C_Constants.DF1_DLE;
             switch (type)
             {
   
 	            // NAK and ACK are sent only when ack_enabled is true (set in the constructor); ENQ
 	            // is always sent.
-	            case 1:     // NAK
+	            case C_Constants.DF1_CTRL_NAK:
                     if (!this.ack_enabled)
 		                    return;
-		                data[1] = 0x15;
+		                data[1] = C_Constants.DF1_NAK;
 		                break;
-	            case 2:     // ACK
+	            case C_Constants.DF1_CTRL_ACK:
                     if (!this.ack_enabled)
 		                    return;
-		                data[1] = 0x06;
+		                data[1] = C_Constants.DF1_ACK;
 		                break;
-	            case 3:     // ENQ
-		                data[1] = 0x05;
+	            case C_Constants.DF1_CTRL_ENQ:
+		                data[1] = C_Constants.DF1_ENQ;
 		                break;
  
-	            // Type 0 means no control symbol is pending; any type not handled here still sends
-	            // 0x10 followed by a zero byte.
-	            case 0:
+	            // DF1_CTRL_UNKNOWN means no control symbol is pending; any type not handled here
+	            // still sends DLE followed by a zero byte.
+	            case C_Constants.DF1_CTRL_UNKNOWN:
 		                return;
 
             }
@@ -387,7 +387,7 @@ namespace Browser
                 if ((!this.main_form.timer_receive_serial_port.Enabled) && (this.main_form.serial_port.IsOpen))
                     this.main_form.timer_receive_serial_port.Enabled = true;
             }
-            if (this.sender.State == 0)
+            if (this.sender.State == STATE.READY)
             {
                 this.sender.Nak_count = 0;
                 this.sender.Size = size;
@@ -482,7 +482,7 @@ namespace Browser
                     if (!not_allowed_command == true)
                     {
 
-                        res = this.main_form.C_DF1_Frame_Mainform.DF1_Create_Message(this.aux_buf, ARR, size + 1, 1078);
+                        res = this.main_form.C_DF1_Frame_Mainform.DF1_Create_Message(this.aux_buf, ARR, size + 1, C_Constants.DF1_MAX_BYTESTUFF_PACKET_SIZE);
                         //aux_buf obsahuje odesílaný packet komplet
 
                         if (res > 0)
@@ -721,7 +721,7 @@ namespace Browser
                 if (!not_allowed_command == true)
                 {
 
-                    res = this.main_form.C_DF1_Frame_Mainform.DF1_Create_Message(this.aux_buf, ARR, size + 1, 1078);
+                    res = this.main_form.C_DF1_Frame_Mainform.DF1_Create_Message(this.aux_buf, ARR, size + 1, C_Constants.DF1_MAX_BYTESTUFF_PACKET_SIZE);
                     //aux_buf obsahuje odesílaný packet komplet
 
                     if (res > 0)
@@ -772,7 +772,7 @@ namespace Browser
         {
             // Timeout is stored but never read in this class; the actual ACK timeout comes from
             // ACK_Timer.Interval.
-            this.sender.Timeout = 200;
+            this.sender.Timeout = C_Constants.DF1_DL_SENDER_ACK_TO;
                 
             if (wait_to_ack)
             {
@@ -787,7 +787,7 @@ namespace Browser
 
         public void Sender_End()
         {
-            this.sender.State = 0;
+            this.sender.State = STATE.READY;
             this.sender.Size = 0;
             this.count_repeat_last_users_command = 0;
             this.ACK_Timer.Stop();

@@ -111,7 +111,7 @@ namespace Browser
                     case 1:
                         hdr[data.Count] = packet[j];
                         data.Count++;
-                        if (data.Count >= 4)
+                        if (data.Count >= C_Constants.I2CP_HDR_SIZE)
                         {
                             crctemp = this.EvalCRC_08b(hdr, 0, 3);
 
@@ -125,27 +125,27 @@ namespace Browser
                                 // length including its trailing XOR byte, so 0..2047 fit in
                                 // datagram. Example: hdr[1]=0x05, hdr[2]=0x0A gives length
                                 // 0x205=517, channel 1, sequence 0.
-                                data.Count = (ushort)(hdr[1] | (temp & 2047));
+                                data.Count = (ushort)(hdr[1] | (temp & C_Constants.I2CP_LENGTH_MASK));
                                 // Bits 11-13 give the channel, 0..7, which always indexes sq's
                                 // eight slots.
-                                data.Ch = (uint)((temp & 14336) >> 11);
+                                data.Ch = (uint)((temp & C_Constants.I2CP_CHANNEL_MASK) >> C_Constants.I2CP_BIT_OFS_CHANNEL);
                                 // Bits 14-15 give the sequence number, 0..3, which matches the
                                 // wrap at 4 below.
-                                data.Sq = (uint)((temp & 49152) >> 14);
+                                data.Sq = (uint)((temp & C_Constants.I2CP_SQ_MASK) >> C_Constants.I2CP_BIT_OFS_SQ);
                                 // A length of 0 leaves no room for the XOR byte, so the parser
                                 // goes back to hunting for 0x01 instead of reading a payload.
                                 data.State = (byte)((data.Count > 0) ? 2 : 0);
                                 datagram_size = 0;
 
-                                if (data.Ch != 1)//nezobrazovat celkove vysledke
+                                if (data.Ch != C_Constants.DBG_TX_CHANNEL_CONSOLE)//nezobrazovat celkove vysledke
                                 {
                                     main_form.C_GUI_Mainform.Write_Report_To_TextBox("Data chanel = " + data.Ch.ToString());
                                 }
 
-                                // 65535 marks a channel that lost sync; the next header
+                                // I2C_SQ_UNKNOWN marks a channel that lost sync; the next header
                                 // resynchronises it by taking its sequence as the new baseline
                                 // instead of flagging a gap.
-                                if (sq[data.Ch] == 65535)
+                                if (sq[data.Ch] == C_Constants.I2C_SQ_UNKNOWN)
                                 {
                                     sq[data.Ch] = (uint)data.Sq;
                                     sq[data.Ch]++;
@@ -157,13 +157,13 @@ namespace Browser
                                 }
                                 // Channel 7 is exempt from the sequence check and only advances
                                 // its counter.
-                                if ((data.Ch != 7))
+                                if ((data.Ch != C_Constants.DBG_CHANNEL_CONVERTOR))
                                 {
                                     // On a mismatch the channel is marked unsynced, but the header
                                     // is still accepted and its payload is still read.
                                     if (sq[data.Ch] != data.Sq)
                                     {
-                                        sq[data.Ch] = 65535;
+                                        sq[data.Ch] = C_Constants.I2C_SQ_UNKNOWN;
                                         break;
                                     }
                                 }
