@@ -147,7 +147,7 @@ namespace Browser
                                 // instead of flagging a gap.
                                 if (sq[data.Ch] == C_Constants.I2C_SQ_UNKNOWN)
                                 {
-                                    sq[data.Ch] = (uint)data.Sq;
+                                    sq[data.Ch] = data.Sq;
                                     sq[data.Ch]++;
                                     if (sq[data.Ch] == 4)
                                     {

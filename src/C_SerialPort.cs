@@ -293,7 +293,7 @@ namespace Browser
                 if (main_form.serial_port.IsOpen == true)
                 {
                     // Zjištění počtu bytů v příjmovém bufferu
-                    this.count_receive_bytes = Convert.ToInt32(main_form.serial_port.BytesToRead);
+                    this.count_receive_bytes = main_form.serial_port.BytesToRead;
 
                     // Nothing is read until at least count_bytes_in_packet bytes are waiting;
                     // false here means "not enough yet", not an error, and lost_COM_port stays

@@ -401,14 +401,14 @@ namespace Browser
         private void Up_line(object sender, EventArgs e)
         {
             byte[] Command = new byte[10];
-            Command[0] = (byte)0xC8;
+            Command[0] = 0xC8;
             C_DF1_DL_Mainform.Send_Command(Command, 1u, 0);
         }
 
         private void Down_line(object sender, EventArgs e)
         {
             byte[] Command = new byte[10];
-            Command[0] = (byte)0xD0;
+            Command[0] = 0xD0;
             C_DF1_DL_Mainform.Send_Command(Command, 1u, 0);
         }
         
@@ -449,7 +449,7 @@ namespace Browser
                 case C_Login.USER_ID.ADMIN:
                     if (button_prev_page.Enabled)
                     {
-                        Command[0] = (byte)0xC9;
+                        Command[0] = 0xC9;
                         C_DF1_DL_Mainform.Send_Command(Command, 1u, 0);
                     }
                     break;
@@ -469,7 +469,7 @@ namespace Browser
                 case C_Login.USER_ID.ADMIN:
                     if (button_next_page.Enabled)
                     {
-                        Command[0] = (byte)0xD1;
+                        Command[0] = 0xD1;
                         C_DF1_DL_Mainform.Send_Command(Command, 1u, 0);
                     }
                     break;
@@ -486,7 +486,7 @@ namespace Browser
             // The enabled check also covers calls that do not come from a click on the button.
             if (button_enter.Enabled)
             {
-                Command[0] = (byte)0x0D;
+                Command[0] = 0x0D;
                 C_DF1_DL_Mainform.Send_Command(Command, 1u, 0);
             }
         }
@@ -494,7 +494,7 @@ namespace Browser
         private void Edit(object sender, EventArgs e)
         {
             byte[] Command = new byte[10];
-            Command[0] = (byte)0x65;
+            Command[0] = 0x65;
             C_DF1_DL_Mainform.Send_Command(Command, 1u, 0);
         }
 
@@ -761,7 +761,7 @@ namespace Browser
                     // the unit's answer.
                     C_GUI_Mainform.Index_viewed_page++;
                     label_page_index.Text = C_Language_Mainform.text_page + " " + C_GUI_Mainform.Index_viewed_page;
-                    Command[0] = (byte)0xD1;
+                    Command[0] = 0xD1;
                     C_DF1_DL_Mainform.Send_Command(Command, 1u, 0);
                 }
             }
@@ -837,7 +837,7 @@ namespace Browser
                     case Keys.End:
                         if (C_Login_Mainform.UID == C_Login.USER_ID.ADMIN)
                         {
-                            Command[0] = (byte)0xCF;
+                            Command[0] = 0xCF;
                             C_DF1_DL_Mainform.Send_Command(Command, 1u, 0);
                         }
                         break;
@@ -845,7 +845,7 @@ namespace Browser
                     case Keys.PageUp:
                         if (C_Login_Mainform.UID == C_Login.USER_ID.ADMIN)
                         {
-                            Command[0] = (byte)0xC9;
+                            Command[0] = 0xC9;
                             C_DF1_DL_Mainform.Send_Command(Command, 1u, 0);
                         }
                         break;
@@ -853,7 +853,7 @@ namespace Browser
                     case Keys.PageDown:
                         if (C_Login_Mainform.UID == C_Login.USER_ID.ADMIN)
                         {
-                            Command[0] = (byte)0xD1;
+                            Command[0] = 0xD1;
                             C_DF1_DL_Mainform.Send_Command(Command, 1u, 0);
                         }
                         break;
@@ -863,7 +863,7 @@ namespace Browser
                         {
                             if (button_up.Enabled)
                             {
-                                Command[0] = (byte)0xC8;
+                                Command[0] = 0xC8;
                                 C_DF1_DL_Mainform.Send_Command(Command, 1u, 0);
                                 // Only the Up key starts the GUI stopwatch; the Up button click
                                 // does not.
@@ -877,7 +877,7 @@ namespace Browser
                         {
                             if (button_down.Enabled)
                             {
-                                Command[0] = (byte)0xD0;
+                                Command[0] = 0xD0;
                                 C_DF1_DL_Mainform.Send_Command(Command, 1u, 0);
                             }
                         }
@@ -889,7 +889,7 @@ namespace Browser
                         {
                             if (button_edit.Enabled)
                             {
-                                Command[0] = (byte)0x65;
+                                Command[0] = 0x65;
                                 C_DF1_DL_Mainform.Send_Command(Command, 1u, 0);
                             }
                         }
@@ -897,7 +897,7 @@ namespace Browser
                         {
                             if (button_users_edit.Enabled)
                             {
-                                Command[0] = (byte)0x65;
+                                Command[0] = 0x65;
                                 C_DF1_DL_Mainform.Send_Command(Command, 1u, 0);
                             }
                         }
@@ -1213,7 +1213,7 @@ namespace Browser
                         {
                             C_GUI_Mainform.Index_viewed_page++;
                             label_page_index.Text = C_Language_Mainform.text_page + " " + C_GUI_Mainform.Index_viewed_page;
-                            Command[0] = (byte)0xD1;
+                            Command[0] = 0xD1;
                             C_DF1_DL_Mainform.Send_Command(Command, 1u, 0);
                         }
                     }
