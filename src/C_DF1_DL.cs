@@ -181,8 +181,8 @@ namespace Browser
             Message = new S_MEM();
             Message.data = new byte[4096];
 
-            // Counts calls to Process_Rx, not frames that passed CRC.
-            this.main_form.C_MX_packet_Mainform.crcok++;
+            // Counts calls to Process_Rx.
+            this.main_form.C_MX_packet_Mainform.count_process_rx++;
 
             while (size > 0)
             {

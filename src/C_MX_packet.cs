@@ -24,7 +24,7 @@ namespace Browser
         public Byte[] datagram = new byte[40961];
 
         //parser parameters
-        public int crcok;
+        public int count_process_rx;
 
 
         //CRC table
